@@ -1,4 +1,4 @@
-// Does the Unity editor's part: the scene, its objects' public fields as the Inspector sets them, and the keys held.
+// Does the Unity editor's part: the scene, the Inspector's values, and the keys held.
 using UnityEngine;
 
 public static class GameScene

@@ -1,4 +1,4 @@
-// Starts the game: reads lines "<frames> [key ...]" from standard input and holds those keys for that many frames.
+// Starts the game: each line "<frames> [key ...]" read holds those keys for that many frames.
 using System;
 using System.Linq;
 using UnityEngine;

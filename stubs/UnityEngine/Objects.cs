@@ -1,5 +1,4 @@
-// A stand-in for the Unity engine: the one scene, its objects and their components, the keys that the host holds,
-// and the player loop run a frame at a time.
+// A stand-in for the Unity engine: the one scene, its objects, the keys held and the player loop.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -71,7 +70,7 @@ public class WaitForSeconds
     }
 }
 
-// The keys are "left", "right", "up", "down" and "jump"; the host puts those it holds in held.
+// The host puts the keys it holds ("left", "right", "up", "down", "jump") in held.
 public static class Input
 {
     public static HashSet<string> held = new HashSet<string>();

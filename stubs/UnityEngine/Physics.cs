@@ -1,5 +1,4 @@
-// A stand-in for the Unity engine's physics, the plainest that lets the scripts run: bodies fall, drag,
-// move, and rest on box colliders (a box as big as its transform's scale) under them.
+// A stand-in for the Unity engine's physics, the plainest: bodies fall, drag, and rest on boxes as big as their scale.
 using System;
 
 namespace UnityEngine;
