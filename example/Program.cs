@@ -1,7 +1,6 @@
-// Starts the game: each line "<frames> [key ...]" read holds those keys for that many frames.
+// Starts the game: each line "<frames> [key ...]" holds those keys for that many frames.
 using System;
 using System.Linq;
-using UnityEngine;
 using static GameScene;
 
 string[] keys = { "left", "right", "up", "down", "jump" };
@@ -17,7 +16,6 @@ while((line = Console.ReadLine()) != null){
     movement.growHead |= words.Contains("head");
     Run(frames, words.Skip(1).Where(keys.Contains).ToArray());
     frame += frames;
-    Transform player = body.transform;
-    Console.WriteLine($"frame {frame}: player {player.position} velocity {body.velocity} facing {player.rotation.forward} inTheAir {movement.inTheAir}; head {head.localScale}; nose {nose.transform.localScale}");
+    Console.WriteLine($"frame {frame}: player {body.position} velocity {body.velocity} facing {body.transform.rotation.forward} inTheAir {movement.inTheAir}; head {head.localScale}; nose {nose.transform.localScale}");
     Console.WriteLine($"  world {world.position} scale {world.localScale}; hill {hill.transform.localScale} jumps {hill.jumpCount}; asset {asset.transform.localScale}; camera {camera.position} facing {camera.rotation.forward}");
 }

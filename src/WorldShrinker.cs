@@ -26,6 +26,7 @@ public class WorldShrinker : MonoBehaviour
         if(Mathf.Abs(player.velocity.x)+Mathf.Abs(player.velocity.z) < movementThreshold){
             StartCoroutine(ShrinkTimer());
         }else{
+            StopAllCoroutines();
             startShrink = false;
             runOnce = false;
         }

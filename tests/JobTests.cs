@@ -99,6 +99,10 @@ public class JobTests
         Assert.Equal(5, world.localScale.x, 1);
         Run(60, "right");
         Assert.Equal(10, world.localScale.x, 1);
+        Run(45);
+        Run(2, "right");
+        Run(55);
+        Assert.Equal(10, world.localScale.x, 1);
     }
 
     [Fact]

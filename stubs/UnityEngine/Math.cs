@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine: its math, and the debug lines that no renderer draws here.
+// A stand-in for the Unity engine: math, and debug lines that nothing draws.
 using System;
 
 namespace UnityEngine;

@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine: the one scene, its objects, the keys held and the player loop.
+// A stand-in for the Unity engine: the one scene, its objects, the keys the host holds and the player loop.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -56,7 +56,12 @@ public class MonoBehaviour : Component
 
     public void StartCoroutine(IEnumerator routine)
     {
-        Scene.Resume(routine);
+        Scene.Resume(this, routine);
+    }
+
+    public void StopAllCoroutines()
+    {
+        Scene.waiting.RemoveAll(w => w.owner == this);
     }
 }
 
@@ -70,7 +75,6 @@ public class WaitForSeconds
     }
 }
 
-// The host puts the keys it holds ("left", "right", "up", "down", "jump") in held.
 public static class Input
 {
     public static HashSet<string> held = new HashSet<string>();
@@ -91,7 +95,7 @@ public static class Input
 public static class Scene
 {
     public static List<GameObject> objects = new List<GameObject>();
-    static List<(IEnumerator routine, float wakeAt)> waiting = new List<(IEnumerator, float)>();
+    internal static List<(MonoBehaviour owner, IEnumerator routine, float wakeAt)> waiting = new List<(MonoBehaviour, IEnumerator, float)>();
     static float time;
 
     public static void Clear()
@@ -116,17 +120,17 @@ public static class Scene
         Send("Update", Find<MonoBehaviour>());
         foreach(var due in waiting.Where(w => w.wakeAt <= time).ToList()){
             waiting.Remove(due);
-            Resume(due.routine);
+            Resume(due.owner, due.routine);
         }
         Send("LateUpdate", Find<MonoBehaviour>());
     }
 
     internal static List<T> Find<T>() => objects.SelectMany(o => o.components).OfType<T>().ToList();
 
-    internal static void Resume(IEnumerator routine)
+    internal static void Resume(MonoBehaviour owner, IEnumerator routine)
     {
         if(routine.MoveNext()){
-            waiting.Add((routine, time + ((WaitForSeconds)routine.Current).seconds));
+            waiting.Add((owner, routine, time + ((WaitForSeconds)routine.Current).seconds));
         }
     }
 

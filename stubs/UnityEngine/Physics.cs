@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine's physics, the plainest: bodies fall, drag, and rest on boxes as big as their scale.
+// A stand-in for the Unity engine's plainest physics: gravity, drag, resting on boxes.
 using System;
 
 namespace UnityEngine;
@@ -47,7 +47,7 @@ public static class Physics
         return false;
     }
 
-    // Narrows near..far to where the ray is within half of the box's centre on one axis.
+    // Narrows near..far to where the ray is inside the box on one axis.
     static bool Slab(float origin, float direction, float half, ref float near, ref float far)
     {
         if(direction == 0){
